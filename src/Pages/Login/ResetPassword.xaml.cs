@@ -1,0 +1,82 @@
+using System;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+using CalmeTix.Model;
+using Newtonsoft.Json;
+using Xamarin.Essentials;
+
+namespace CalmeTix.Pages.Login
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class ResetPassword : ContentPage
+    {
+        public ResetPassword()
+        {
+            InitializeComponent();
+            Reset();
+        }
+        private async void BtnLogin_Clicked(object sender, EventArgs e)
+        {
+            CurrentUser cu = Helper.GetCurrentUser();
+            lblError.Text = "";
+            if (string.IsNullOrEmpty(TxtOldPassword.Text))
+            {
+                lblError.Text = "Empty old Password";
+                return;
+            }
+            if (string.IsNullOrEmpty(TxtPassword.Text))
+            {
+                lblError.Text = "Password field is blank";
+                return;
+            }
+            if (TxtOldPassword.Text != cu.pwd)
+            {
+                lblError.Text = "Invalid Old Password";
+                return;
+            }
+            if (TxtPassword.Text != TxtConfirmPassword.Text)
+            {
+                lblError.Text = "Mismatched Password";
+                return;
+            }
+            try
+            {
+                var u = new User();
+                u.UserId = cu.Code.ToString();
+                u.Pwd = TxtPassword.Text;
+                u.UserType = cu.EntityType.ToString();
+                string json = JsonConvert.SerializeObject(u);
+                RestService rs = new RestService();
+
+                var stauts = JsonConvert.DeserializeObject<bool>(await rs.ApiPostAsync(json, "Data", "PostChangePassword"));
+                if (!stauts)
+                {
+                    lblError.Text = "Password could not be changed";
+                    lblError.TextColor = Color.White;
+                    return;
+                }
+
+                lblError.Text = "Welcome";
+                lblError.TextColor = Color.White;
+                cu.pwd = TxtPassword.Text;
+                Helper.SaveCurrentUser(cu);
+                Xamarin.Forms.Application.Current.MainPage = new MasterPage();
+            }
+            catch (Exception ex)
+            {
+                lblError.Text = ex.Message.ToString();
+                lblError.TextColor = Color.White;
+            }
+        }
+
+        private void ResetValidators(object sender, FocusEventArgs e)
+        {
+            Reset();
+        }
+
+        private void Reset()
+        {
+            lblError.Text = "";
+        }
+    }
+}
