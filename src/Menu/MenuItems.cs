@@ -1,4 +1,3 @@
-using CalmeTix.Views;
 using System;
 using Xamarin.Forms;
 

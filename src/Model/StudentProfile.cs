@@ -23,7 +23,7 @@ namespace CalmeTix.Model
         /// </summary>
         public int HrsLeft { get; set; }
         public int GradHrs { get; set; }
-        public decimal OverAllGpa { get; set; }
+        public double OverAllGpa { get; set; }
         public decimal CurrentSemGpa { get; set; }
         public string Pwd { get; set; }
         public string Mobile { get; set; }

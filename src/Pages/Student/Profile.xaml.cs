@@ -6,7 +6,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using CalmeTix.Model;
-using CalmeTix.View.Admin;
 
 namespace CalmeTix.Pages.Student
 {

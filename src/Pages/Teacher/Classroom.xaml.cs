@@ -45,8 +45,8 @@ namespace CalmeTix.Pages.Teacher
         }
         void Populate_Instructor()
         {
-            List<c<string,string>> lst = (from row in x
-                               select new c<string, string>(row.CourseCode, row.CourseName)).Distinct().ToList();
+            List<CoursePair<string,string>> lst = (from row in x
+                               select new CoursePair<string, string>(row.CourseCode, row.CourseName)).Distinct().ToList();
             List<lstInstructor> lst2 = new List<lstInstructor>();
             foreach (var control in lst)
             {

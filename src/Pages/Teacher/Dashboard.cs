@@ -1,7 +1,7 @@
 using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using CalmeTix.Pages.Shared;
+using CalmeTix.Pages.Student;
 
 namespace CalmeTix.Pages.Teacher
 {

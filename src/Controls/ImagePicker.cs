@@ -1,0 +1,20 @@
+using Xamarin.Forms;
+
+namespace CalmeTix.Controls
+{
+    /// <summary>
+    /// A Picker with an icon and an underline; the phone's renderer draws them.
+    /// </summary>
+    public class ImagePicker : Picker
+    {
+        public static readonly BindableProperty ImageProperty = BindableProperty.Create(nameof(Image), typeof(string), typeof(ImagePicker), string.Empty);
+        public static readonly BindableProperty LineColorProperty = BindableProperty.Create(nameof(LineColor), typeof(Color), typeof(ImagePicker), Color.White);
+        public static readonly BindableProperty ImageHeightProperty = BindableProperty.Create(nameof(ImageHeight), typeof(int), typeof(ImagePicker), 40);
+        public static readonly BindableProperty ImageWidthProperty = BindableProperty.Create(nameof(ImageWidth), typeof(int), typeof(ImagePicker), 40);
+
+        public string Image { get { return (string)GetValue(ImageProperty); } set { SetValue(ImageProperty, value); } }
+        public Color LineColor { get { return (Color)GetValue(LineColorProperty); } set { SetValue(LineColorProperty, value); } }
+        public int ImageHeight { get { return (int)GetValue(ImageHeightProperty); } set { SetValue(ImageHeightProperty, value); } }
+        public int ImageWidth { get { return (int)GetValue(ImageWidthProperty); } set { SetValue(ImageWidthProperty, value); } }
+    }
+}
