@@ -19,7 +19,7 @@ namespace CalmeTix
         private void Button_Clicked(object sender, EventArgs e)
         {
             // Replacing MainPage discards the carousel, so the back button cannot return to it.
-            Application.Current.MainPage = new SignIn();
+            Application.Current.MainPage = new NavigationPage(new SignIn());
         }
     }
 }
