@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading.Tasks;
 using CalmeTix;
 using CalmeTix.Pages.Login;
 using Host;
@@ -39,6 +40,16 @@ namespace CalmeTix.Tests
         }
 
         protected static void Do(Action action) => Phone.Loop.Run(action);
+
+        /// <summary>
+        /// Runs a call on the app's main loop and gives its result; what it throws comes back out.
+        /// </summary>
+        protected static T Await<T>(Func<Task<T>> call)
+        {
+            T result = default;
+            Do(async () => result = await call());
+            return result;
+        }
 
         protected static MasterPage Master => Assert.IsType<MasterPage>(Application.Current.MainPage);
 
