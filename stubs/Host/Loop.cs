@@ -78,6 +78,13 @@ namespace Host
                     item();
                 }
             }
+            catch
+            {
+                // What was left running will never finish: start the next run on an empty loop.
+                while (queue.TryTake(out _)) { }
+                running = 0;
+                throw;
+            }
             finally
             {
                 SetSynchronizationContext(previous);

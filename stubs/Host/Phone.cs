@@ -180,7 +180,7 @@ namespace Host
             public void BeginInvokeOnMainThread(Action action) => Loop.Post(_ => action(), null);
             public Ticker CreateTicker() => new FrameTicker();
             public Assembly[] GetAssemblies() => AppDomain.CurrentDomain.GetAssemblies();
-            public void OpenUriAction(Uri uri) => Console.WriteLine($"[open] {uri}");
+            public void OpenUriAction(Uri uri) => Console.WriteLine($"[open] {uri.OriginalString}");
 
             public void StartTimer(TimeSpan interval, Func<bool> callback)
             {

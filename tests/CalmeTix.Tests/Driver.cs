@@ -1,11 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using CalmeTix;
 using CalmeTix.Pages.Login;
+using CalmeTix.Resx;
 using Host;
+using Newtonsoft.Json;
 using Server;
 using Xamarin.Forms;
 using Xunit;
@@ -93,6 +96,32 @@ namespace CalmeTix.Tests
         /// </summary>
         protected static void Menu(string title) =>
             Do(() => Master.FindByName<ListView>("MenuDrawerList").SelectedItem = Master.MenuList.Single(item => item.Title == title));
+
+        protected static IEnumerable<Element> Descendants(Element element)
+        {
+            foreach (Element child in ((IElementController)element).LogicalChildren)
+            {
+                yield return child;
+                foreach (Element descendant in Descendants(child))
+                    yield return descendant;
+            }
+        }
+
+        /// <summary>
+        /// The views of a ListView's rows, as the template made them.
+        /// </summary>
+        protected static View[] Rows(string list) =>
+            Find<ListView>(list).TemplatedItems.Cast<ViewCell>().Select(cell => cell.View).ToArray();
+
+        protected static void Back() => Do(() => Phone.CurrentPage().Navigation.PopAsync());
+
+        protected static void Logout() => Menu(AppResources.lblLogout);
+
+        /// <summary>
+        /// A teacher's message to a group, posted as NewMessage posts it.
+        /// </summary>
+        protected static void SendGroupMessage(string teacher, string group, string subject, string text) =>
+            Await(() => new RestService().ApiPostAsync(JsonConvert.SerializeObject(new Model.Message { InstructorId = teacher, GrpCode = group, Subject = subject, Msg = text }), "Data", "PostGrpMsg"));
 
         protected static string[] MenuTitles() => Master.MenuList.Select(item => item.Title).ToArray();
     }
