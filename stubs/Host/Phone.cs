@@ -118,6 +118,13 @@ namespace Host
 
         static void Show(Element element, bool withChildren)
         {
+            if (element is INavigationPageController navigation)
+            {
+                navigation.PushRequested -= Animate;
+                navigation.PushRequested += Animate;
+                navigation.PopRequested -= Animate;
+                navigation.PopRequested += Animate;
+            }
             if (element is Page page)
             {
                 page.IsPlatformEnabled = true;
@@ -127,6 +134,16 @@ namespace Host
             if (withChildren)
                 foreach (Element child in ((IElementController)element).LogicalChildren)
                     Show(child, true);
+        }
+
+        /// <summary>
+        /// A push or pop finishes on a later turn of the loop, as a phone's page animation does.
+        /// </summary>
+        static void Animate(object sender, NavigationRequestedEventArgs e)
+        {
+            var shown = new TaskCompletionSource<bool>();
+            Loop.Post(_ => shown.SetResult(true), null);
+            e.Task = shown.Task;
         }
 
         class Recorder : TextWriter
@@ -204,7 +221,7 @@ namespace Host
             public Color GetNamedColor(string name) => throw new NotSupportedException();
             public SizeRequest GetNativeSize(VisualElement view, double widthConstraint, double heightConstraint) => throw new NotSupportedException();
             public Task<Stream> GetStreamAsync(Uri uri, CancellationToken cancellationToken) => throw new NotSupportedException();
-            public IIsolatedStorageFile GetUserStoreForApplication() => throw new NotSupportedException();
+            public IIsolatedStorageFile GetUserStoreForApplication() => new NoStorage();
             public void QuitApplication() => throw new NotSupportedException();
         }
 
@@ -213,6 +230,21 @@ namespace Host
             public override Size PixelScreenSize => new Size(1080, 1920);
             public override Size ScaledScreenSize => new Size(360, 640);
             public override double ScalingFactor => 3;
+        }
+
+        /// <summary>
+        /// The image cache UriImageSource keeps: images are never loaded here (no renderer), so it
+        /// holds folders and no file.
+        /// </summary>
+        class NoStorage : IIsolatedStorageFile
+        {
+            readonly HashSet<string> folders = new HashSet<string>();
+            public Task CreateDirectoryAsync(string path) => Task.FromResult(folders.Add(path));
+            public Task<bool> GetDirectoryExistsAsync(string path) => Task.FromResult(folders.Contains(path));
+            public Task<bool> GetFileExistsAsync(string path) => Task.FromResult(false);
+            public Task<DateTimeOffset> GetLastWriteTimeAsync(string path) => throw new FileNotFoundException(path);
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access) => throw new NotSupportedException();
+            public Task<Stream> OpenFileAsync(string path, FileMode mode, FileAccess access, FileShare share) => throw new NotSupportedException();
         }
 
         class SystemResources : ISystemResourcesProvider
