@@ -47,5 +47,10 @@ namespace CalmeTix.Pages.Teacher
         {
             await Navigation.PushAsync(new Schedule());
         }
+
+        private async void imgNewMessage_Tapped(object sender, EventArgs e)
+        {
+            await Navigation.PushAsync(new NewMessage());
+        }
     }
 }
