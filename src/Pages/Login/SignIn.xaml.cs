@@ -30,6 +30,11 @@ namespace CalmeTix.Pages.Login
             this.Navigation.PushAsync(new ForgetPassword());
         }
 
+        private void Register_Tapped(object sender, EventArgs e)
+        {
+            this.Navigation.PushAsync(new Register());
+        }
+
         private async void BtnLogin_Clicked(object sender, EventArgs e)
         {
             bool isValid = true;
