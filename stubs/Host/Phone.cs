@@ -6,6 +6,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
@@ -112,8 +113,25 @@ namespace Host
             string text = (element as Button)?.Text ?? (element as Label)?.Text;
             if (!string.IsNullOrWhiteSpace(text))
                 texts.Add(text.Trim());
-            foreach (Element child in ((IElementController)element).LogicalChildren)
+            foreach (Element child in Children(element))
                 Collect(child, texts);
+        }
+
+        /// <summary>
+        /// Every element under this one, the rows of its lists included.
+        /// </summary>
+        public static IEnumerable<Element> Descendants(Element element) =>
+            Children(element).SelectMany(child => new[] { child }.Concat(Descendants(child)));
+
+        static IEnumerable<Element> Children(Element element)
+        {
+            IEnumerable<Element> children = ((IElementController)element).LogicalChildren;
+            if (!(element is ListView list))
+                return children;
+            IEnumerable<Cell> rows = list.TemplatedItems;
+            if (list.IsGroupingEnabled)
+                rows = rows.SelectMany((header, i) => new[] { header }.Concat(((ITemplatedItemsList<Cell>)list.TemplatedItems).GetGroup(i)));
+            return children.Concat(rows.OfType<ViewCell>().Select(cell => cell.View));
         }
 
         static void Show(Element element, bool withChildren)

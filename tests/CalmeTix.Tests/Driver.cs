@@ -97,21 +97,7 @@ namespace CalmeTix.Tests
         protected static void Menu(string title) =>
             Do(() => Master.FindByName<ListView>("MenuDrawerList").SelectedItem = Master.MenuList.Single(item => item.Title == title));
 
-        protected static IEnumerable<Element> Descendants(Element element)
-        {
-            foreach (Element child in ((IElementController)element).LogicalChildren)
-            {
-                yield return child;
-                foreach (Element descendant in Descendants(child))
-                    yield return descendant;
-            }
-        }
-
-        /// <summary>
-        /// The views of a ListView's rows, as the template made them.
-        /// </summary>
-        protected static View[] Rows(string list) =>
-            Find<ListView>(list).TemplatedItems.Cast<ViewCell>().Select(cell => cell.View).ToArray();
+        protected static IEnumerable<Element> Descendants(Element element) => Phone.Descendants(element);
 
         protected static void Back() => Do(() => Phone.CurrentPage().Navigation.PopAsync());
 

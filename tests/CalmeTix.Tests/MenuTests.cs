@@ -53,10 +53,7 @@ namespace CalmeTix.Tests
 
         static void Language(string button)
         {
-            var list = Master.FindByName<ListView>("MenuDrawerList");
-            int row = Master.MenuList.FindIndex(item => item.IsOtherVisible);
-            var cell = (ViewCell)list.TemplatedItems[row];
-            Do(() => Descendants(cell.View).OfType<Button>().Single(b => b.ClassId == button).SendClicked());
+            Do(() => Descendants(Master).OfType<Button>().Single(b => b.ClassId == button && ((View)b.Parent).IsVisible).SendClicked());
         }
 
         [Fact]

@@ -59,20 +59,17 @@ namespace CalmeTix.Tests
             var days = Find<ListView>("lstDay").ItemsSource.Cast<ScheduleHeader>().ToArray();
             Assert.Equal(new[] { "Wednesday", "Sunday" }, days.Select(d => d.LongName));
 
-            TapDay(1);
+            TapDay("Sunday");
             Assert.Equal(new[] { "Course", "CS101", "MATH101" }, days[1].Select(row => row.CourseCode));
             Assert.Equal(("True", 0), (days[1].IsExpanded, days[0].Count));
 
-            TapDay(0);
+            TapDay("Wednesday");
             Assert.Equal(new[] { "Course", "ENG101" }, days[0].Select(row => row.CourseCode));
             Assert.Empty(days[1]);
         }
 
-        static void TapDay(int day)
-        {
-            var header = (ViewCell)Find<ListView>("lstDay").TemplatedItems[day];
-            Tap(Descendants(header.View).OfType<Label>().Single());
-        }
+        static void TapDay(string day) =>
+            Tap(Descendants(Find<ListView>("lstDay")).OfType<Label>().Single(label => label.Text == day));
 
         [Fact]
         public void GpaShowsTheStudentsGpaAndGuessGpaOpensTheCalculator()
@@ -108,7 +105,7 @@ namespace CalmeTix.Tests
             Type("txtSearch", "");
             Assert.Equal(new[] { "Quiz", "Welcome" }, Subjects());
 
-            Tap(Descendants(Rows("lstInBox")[1]).OfType<Label>().Single(label => label.Text == "Remove"));
+            Tap(Descendants(Find<ListView>("lstInBox")).OfType<Label>().Where(label => label.Text == "Remove").ElementAt(1));
 
             Assert.Equal(new[] { "Quiz" }, Subjects());
             Back();

@@ -1,0 +1,50 @@
+// Stand-in for the phone's touch screen: one line of standard input a gesture on the page on
+// screen, naming an element by its x:Name or its text.
+//   click <button>   tap <view>   type <entry> <text>   pick <picker> <index>
+//   select <list> <index>   menu <title>   back
+using System;
+using System.Linq;
+using CalmeTix;
+using Xamarin.Forms;
+
+namespace Host
+{
+    public static class Touch
+    {
+        public static void Do(string line)
+        {
+            string[] words = line.Trim().Split(' ', 2);
+            string rest = words.Length > 1 ? words[1] : "";
+            string[] named = rest.Split(' ', 2);
+            string value = named.Length > 1 ? named[1] : "";
+            Page page = Phone.CurrentPage();
+            switch (words[0])
+            {
+                case "click": Find<Button>(page, rest).SendClicked(); break;
+                case "tap":
+                    View view = Find<View>(page, rest);
+                    view.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(view);
+                    break;
+                case "type": Find<InputView>(page, named[0]).Text = value; break;
+                case "pick": Find<Picker>(page, named[0]).SelectedIndex = int.Parse(value); break;
+                case "select":
+                    var list = Find<ListView>(page, named[0]);
+                    list.SelectedItem = list.ItemsSource.Cast<object>().ElementAt(int.Parse(value));
+                    break;
+                case "menu":
+                    var master = (MasterPage)Application.Current.MainPage;
+                    master.FindByName<ListView>("MenuDrawerList").SelectedItem = master.MenuList.First(item => item.Title == rest);
+                    break;
+                case "back": page.Navigation.PopAsync(); break;
+                default: Console.WriteLine($"[touch] unknown gesture: {line}"); break;
+            }
+        }
+
+        static T Find<T>(Page page, string name) where T : Element
+        {
+            T found = (page.FindByName(name) as T) ?? Phone.Descendants(Application.Current.MainPage).OfType<T>()
+                .FirstOrDefault(e => ((e as Button)?.Text ?? (e as Label)?.Text) == name);
+            return found ?? throw new ArgumentException($"no {typeof(T).Name} '{name}' on screen");
+        }
+    }
+}
