@@ -99,6 +99,20 @@ namespace CalmeTix.Tests
 
         protected static IEnumerable<Element> Descendants(Element element) => Phone.Descendants(element);
 
+        /// <summary>
+        /// Taps each dashboard tile, sees its page come without an error alert, and goes back.
+        /// </summary>
+        protected static void TilesOpenTheirPages(params (string tile, Type page)[] tiles)
+        {
+            foreach ((string tile, Type page) in tiles)
+            {
+                Tap(Find<Image>(tile));
+                Assert.IsType(page, Phone.CurrentPage());
+                Back();
+            }
+            Assert.Empty(Printed("[alert]"));
+        }
+
         protected static void Back() => Do(() => Phone.CurrentPage().Navigation.PopAsync());
 
         protected static void Logout() => Menu(AppResources.lblLogout);

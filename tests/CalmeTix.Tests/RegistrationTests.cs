@@ -36,6 +36,7 @@ namespace CalmeTix.Tests
             Assert.Equal(new[] { "Supplier", "Student", "Teacher" }, Find<Picker>("UserType").Items);
             Assert.Equal(3, Find<Picker>("txtCountryCode").Items.Count);
 
+            Type("TxtEmail", "new@college");
             Click("BtnRegister");
 
             Assert.Equal(new[] { "Required", "Enter valid eMail Address", "Password field is blank", "Invalid Mobile or Counbtry Code", "Required" },

@@ -15,18 +15,9 @@ namespace CalmeTix.Tests
         public void DashboardTilesOpenTheirPages()
         {
             Assert.Equal("Sara Ahmed", Text("lblName"));
-            var tiles = new (string, System.Type)[]
-            {
+            TilesOpenTheirPages(
                 ("imgProfile", typeof(Profile)), ("imgClassRoom", typeof(Classroom)), ("imgSchedule", typeof(Schedule)), ("imgGPA", typeof(GPA)),
-                ("imgMessage", typeof(StudentMessage)), ("imgExam", typeof(ExamSchedule)), ("imgCourses", typeof(Courses))
-            };
-            foreach ((string tile, System.Type page) in tiles)
-            {
-                Tap(Find<Image>(tile));
-                Assert.IsType(page, Host.Phone.CurrentPage());
-                Back();
-            }
-            Assert.Empty(Printed("[alert]"));
+                ("imgMessage", typeof(StudentMessage)), ("imgExam", typeof(ExamSchedule)), ("imgCourses", typeof(Courses)));
         }
 
         [Fact]

@@ -15,19 +15,10 @@ namespace CalmeTix.Tests
         public void DashboardTilesOpenTheirPages()
         {
             Assert.Equal("Samir Haddad", Text("lblName"));
-            var tiles = new (string, System.Type)[]
-            {
+            TilesOpenTheirPages(
                 ("imgProfile", typeof(Profile)), ("imgClassRoom", typeof(Classroom)), ("imgSchedule", typeof(Schedule)),
-                ("imgMessage", typeof(Pages.Student.StudentMessage)), ("imgNewMessage", typeof(NewMessage))
-            };
-            foreach ((string tile, System.Type page) in tiles)
-            {
-                Tap(Find<Image>(tile));
-                Assert.IsType(page, Phone.CurrentPage());
-                Back();
-            }
+                ("imgMessage", typeof(Pages.Student.StudentMessage)), ("imgNewMessage", typeof(NewMessage)));
             Assert.Equal("New Message", Text("lblNewMessage"));
-            Assert.Empty(Printed("[alert]"));
         }
 
         [Fact]
