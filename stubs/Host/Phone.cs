@@ -1,8 +1,9 @@
 // Stand-in for the phone and its Xamarin.Forms platform (no renderer runs here). It sets
 // Device.PlatformServices and the services Xamarin.Forms asks DependencyService for, enables every
 // page so that alerts are sent, answers each alert by printing it and pressing its single (or
-// accept) button, prints opened links and each page that comes on screen, and points RestService at
-// the college server. Every line printed is also kept in Output, for a driver to read.
+// accept) button, prints opened links, each page that comes on screen and what it shows, finishes
+// pushes and pops on a later turn as a phone's animation does, and points RestService at the
+// college server. Every line printed is also kept in Output, for a driver to read.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -57,8 +58,11 @@ namespace Host
         public static App Start()
         {
             Storage.Saved.Clear();
-            lock (timers) timers.ForEach(timer => timer.Dispose());
-            lock (timers) timers.Clear();
+            lock (timers)
+            {
+                timers.ForEach(timer => timer.Dispose());
+                timers.Clear();
+            }
             lock (output) output.Clear();
             App.density = 3f;
             var app = new App();
