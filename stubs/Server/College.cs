@@ -51,7 +51,7 @@ namespace Server
 
             app.MapGet("/api/Data/GetStudent", (string Id) =>
             {
-                Student student = Data.Students.FirstOrDefault(s => s.StudentId == Id);
+                Student student = StudentOf(Id);
                 if (student == null)
                     return Fail("Student not found");
                 student.Pwd = Data.Accounts.First(a => a.UserId == Id).Pwd;
@@ -69,7 +69,7 @@ namespace Server
                 Data.Groups.Where(g => Id == "ALL" || g.InstructorId == Id).Select(GroupRow));
             app.MapGet("/api/Data/GetStudentSchedule", (string Id) =>
             {
-                Student student = Data.Students.FirstOrDefault(s => s.StudentId == Id);
+                Student student = StudentOf(Id);
                 return student == null ? Fail("Student not found")
                     : Results.Ok(GroupsOf(Id).Select((g, i) => new Dictionary<string, object>(GroupRow(g))
                     {
@@ -79,7 +79,7 @@ namespace Server
             });
             app.MapGet("/api/Data/GetExamScheduleByStudent", (string Id) =>
             {
-                Student student = Data.Students.FirstOrDefault(s => s.StudentId == Id);
+                Student student = StudentOf(Id);
                 if (student == null)
                     return Fail("Student not found");
                 return Results.Ok(GroupsOf(Id).SelectMany(g => Data.Exams.Where(e => e.GrpCode == g.GrpCode).Select(e => new
@@ -91,7 +91,7 @@ namespace Server
             });
             app.MapGet("/api/Data/GetIncompleteList", (string StudentId) =>
             {
-                Student student = Data.Students.FirstOrDefault(s => s.StudentId == StudentId);
+                Student student = StudentOf(StudentId);
                 if (student == null)
                     return Fail("Student not found");
                 return Results.Ok(Data.PlanCourses
@@ -184,6 +184,8 @@ namespace Server
 
         static Account SignedIn(string userId, string pwd) =>
             Data.Accounts.FirstOrDefault(a => a.Active && a.UserId == userId && a.Pwd == pwd);
+
+        static Student StudentOf(string id) => Data.Students.FirstOrDefault(s => s.StudentId == id);
 
         static Course Course(string code) => Data.Courses.First(c => c.CourseCode == code);
 
