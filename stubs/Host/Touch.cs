@@ -1,5 +1,5 @@
 // Stand-in for the phone's touch screen: one line of standard input a gesture on the page on
-// screen, naming an element by its x:Name or its text.
+// screen, naming an element by its x:Name, its text or (an image) its file.
 //   click <button>   tap <view>   type <entry> <text>   pick <picker> <index>
 //   select <list> <index>   menu <title>   back
 using System;
@@ -23,7 +23,8 @@ namespace Host
                 case "click": Find<Button>(page, rest).SendClicked(); break;
                 case "tap":
                     View view = Find<View>(page, rest);
-                    view.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(view);
+                    (view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault()
+                        ?? throw new ArgumentException($"'{rest}' takes no tap")).SendTapped(view);
                     break;
                 case "type": Find<InputView>(page, named[0]).Text = value; break;
                 case "pick": Find<Picker>(page, named[0]).SelectedIndex = int.Parse(value); break;
@@ -33,7 +34,8 @@ namespace Host
                     break;
                 case "menu":
                     var master = (MasterPage)Application.Current.MainPage;
-                    master.FindByName<ListView>("MenuDrawerList").SelectedItem = master.MenuList.First(item => item.Title == rest);
+                    master.FindByName<ListView>("MenuDrawerList").SelectedItem = master.MenuList.FirstOrDefault(item => item.Title == rest)
+                        ?? throw new ArgumentException($"no menu item '{rest}'");
                     break;
                 case "back": page.Navigation.PopAsync(); break;
                 default: Console.WriteLine($"[touch] unknown gesture: {line}"); break;
@@ -43,7 +45,7 @@ namespace Host
         static T Find<T>(Page page, string name) where T : Element
         {
             T found = (page.FindByName(name) as T) ?? Phone.Descendants(Application.Current.MainPage).OfType<T>()
-                .FirstOrDefault(e => ((e as Button)?.Text ?? (e as Label)?.Text) == name);
+                .FirstOrDefault(e => ((e as Button)?.Text ?? (e as Label)?.Text ?? ((e as Image)?.Source as FileImageSource)?.File) == name);
             return found ?? throw new ArgumentException($"no {typeof(T).Name} '{name}' on screen");
         }
     }
