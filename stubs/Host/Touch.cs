@@ -21,25 +21,31 @@ namespace Host
             switch (words[0])
             {
                 case "click": Find<Button>(page, rest).SendClicked(); break;
-                case "tap":
-                    View view = Find<View>(page, rest);
-                    (view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault()
-                        ?? throw new ArgumentException($"'{rest}' takes no tap")).SendTapped(view);
-                    break;
+                case "tap": Tap(Find<View>(page, rest)); break;
                 case "type": Find<InputView>(page, named[0]).Text = value; break;
                 case "pick": Find<Picker>(page, named[0]).SelectedIndex = int.Parse(value); break;
                 case "select":
                     var list = Find<ListView>(page, named[0]);
                     list.SelectedItem = list.ItemsSource.Cast<object>().ElementAt(int.Parse(value));
                     break;
-                case "menu":
-                    var master = (MasterPage)Application.Current.MainPage;
-                    master.FindByName<ListView>("MenuDrawerList").SelectedItem = master.MenuList.FirstOrDefault(item => item.Title == rest)
-                        ?? throw new ArgumentException($"no menu item '{rest}'");
-                    break;
+                case "menu": Menu(rest); break;
                 case "back": page.Navigation.PopAsync(); break;
                 default: Console.WriteLine($"[touch] unknown gesture: {line}"); break;
             }
+        }
+
+        public static void Tap(View view) =>
+            (view.GestureRecognizers.OfType<TapGestureRecognizer>().FirstOrDefault()
+                ?? throw new ArgumentException($"no tap on this {view.GetType().Name}")).SendTapped(view);
+
+        /// <summary>
+        /// Selects the menu item with that title, as a tap in the drawer does.
+        /// </summary>
+        public static void Menu(string title)
+        {
+            var master = (MasterPage)Application.Current.MainPage;
+            master.FindByName<ListView>("MenuDrawerList").SelectedItem = master.MenuList.SingleOrDefault(item => item.Title == title)
+                ?? throw new ArgumentException($"no menu item '{title}'");
         }
 
         static T Find<T>(Page page, string name) where T : Element

@@ -66,8 +66,7 @@ namespace CalmeTix.Tests
 
         protected static void Click(string button) => Do(() => Find<Button>(button).SendClicked());
 
-        protected static void Tap(View view) =>
-            Do(() => view.GestureRecognizers.OfType<TapGestureRecognizer>().First().SendTapped(view));
+        protected static void Tap(View view) => Do(() => Touch.Tap(view));
 
         protected static void Pick(string picker, int index) => Do(() => Find<Picker>(picker).SelectedIndex = index);
 
@@ -91,11 +90,7 @@ namespace CalmeTix.Tests
             Click("BtnLogin");
         }
 
-        /// <summary>
-        /// Selects the menu item with that title, as a tap in the drawer does.
-        /// </summary>
-        protected static void Menu(string title) =>
-            Do(() => Master.FindByName<ListView>("MenuDrawerList").SelectedItem = Master.MenuList.Single(item => item.Title == title));
+        protected static void Menu(string title) => Do(() => Touch.Menu(title));
 
         protected static IEnumerable<Element> Descendants(Element element) => Phone.Descendants(element);
 
