@@ -19,6 +19,10 @@ namespace CalmeTix.Model
         /// </summary>
         public string UserType { get; set; }
         public string Name { get; set; }
+        /// <summary>
+        /// The password the user has now; a password change is stored only when it matches.
+        /// </summary>
+        public string OldPwd { get; set; }
 
     }
 }

@@ -43,7 +43,7 @@ namespace Server
             app.MapPost("/api/Data/PostChangePassword", (UserBody user) =>
             {
                 Account account = Data.Accounts.FirstOrDefault(a => a.Active && a.UserId == user.UserId);
-                if (account == null || string.IsNullOrEmpty(user.Pwd))
+                if (account == null || string.IsNullOrEmpty(user.Pwd) || account.Pwd != user.OldPwd)
                     return Fail("Password could not be changed");
                 account.Pwd = user.Pwd;
                 return Results.Ok("true");

@@ -142,6 +142,7 @@ namespace Server
     {
         public string UserId { get; set; }
         public string Pwd { get; set; }
+        public string OldPwd { get; set; }
     }
 
     public class UserApiBody

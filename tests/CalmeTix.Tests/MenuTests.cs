@@ -2,6 +2,7 @@ using System.Linq;
 using CalmeTix.Pages.Login;
 using CalmeTix.Resx;
 using Host;
+using Newtonsoft.Json;
 using Xamarin.Forms;
 using Xunit;
 
@@ -127,6 +128,11 @@ namespace CalmeTix.Tests
             Type("TxtPassword", "new1");
             Click("BtnLogin");
             On<Pages.Student.Dashboard>();
+
+            // Changed on another phone: the old password saved here no longer changes it.
+            Await(() => new RestService().ApiPostAsync(JsonConvert.SerializeObject(new Model.User { UserId = "1001", Pwd = "new2", OldPwd = "new1" }), "Data", "PostChangePassword"));
+            Tap(Master.FindByName<Label>("lblSignIn"));
+            Assert.Equal("Password could not be changed", Reset("new1", "new3", "new3"));
         }
 
         static string Reset(string old, string password, string confirm)

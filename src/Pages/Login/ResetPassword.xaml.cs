@@ -44,6 +44,7 @@ namespace CalmeTix.Pages.Login
                 var u = new User();
                 u.UserId = cu.Code.ToString();
                 u.Pwd = TxtPassword.Text;
+                u.OldPwd = TxtOldPassword.Text;
                 u.UserType = cu.EntityType.ToString();
                 string json = JsonConvert.SerializeObject(u);
                 RestService rs = new RestService();

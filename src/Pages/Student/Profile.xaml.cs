@@ -55,6 +55,7 @@ namespace CalmeTix.Pages.Student
                 User user = new User();
                 user.UserId = ca.UserID;
                 user.Pwd = stuProfile.Pwd;
+                user.OldPwd = stuProfile.Pwd;
                 user.UserType = ca.EntityTypeStr;
                 user.Name = stuProfile.StudentName;
 

@@ -55,6 +55,7 @@ namespace CalmeTix.Pages.Teacher
                 {
                     UserId = ca.UserID,
                     Pwd = ins.Pwd,
+                    OldPwd = ins.Pwd,
                     UserType = ca.EntityTypeStr,
                     Name = ins.InstructorName
                 };
