@@ -42,6 +42,13 @@ namespace CalmeTix.Tests
             Assert.Equal(new[] { "Required", "Enter valid eMail Address", "Password field is blank", "Invalid Mobile or Counbtry Code", "Required" },
                 new[] { "TxtUserNamelValidator", "TxtEmailValidator", "TxtPasswordValidator", "TxtMobileNolValidator", "TxtUserTypelValidator" }.Select(Text));
             On<Register>();
+
+            // Offline: the failed call is shown and the busy indicator stops.
+            Back();
+            RestService.RestURL = "http://127.0.0.1:1/api/{0}/{1}";
+            Tap(Find<Label>("lblRegister"));
+            Assert.StartsWith("[alert] Registration: ", Printed("[alert]").Single());
+            Assert.False(Find<ActivityIndicator>("actBusy").IsRunning);
         }
 
         [Fact]

@@ -20,8 +20,8 @@ namespace CalmeTix.Pages.Login
         }
         /// <summary>
         /// async void started from the constructor, so the page can show before either list is
-        /// filled; the pickers stay empty until both calls return, and an exception here is not
-        /// caught.
+        /// filled; the pickers stay empty until both calls return. A failed call is shown in an
+        /// alert and the busy indicator stops.
         /// </summary>
         private async void BindItems()
         {
@@ -30,27 +30,34 @@ namespace CalmeTix.Pages.Login
 
             var RestService = new RestService();
 
-            var retvalue = await RestService.ApiGetAsync("Registration", "getEntityTypes");
-            var Entity = JsonConvert.DeserializeObject<List<EntityApi>>(retvalue);
-            // Entity type with ID 4 is never offered; only the first matching entry is removed.
-            var excluded = Entity.Where(row => row.ID == 4).ToList();
-
-            if (excluded.Count > 0)
+            try
             {
-                Entity.Remove(excluded[0]);
+                var retvalue = await RestService.ApiGetAsync("Registration", "getEntityTypes");
+                var Entity = JsonConvert.DeserializeObject<List<EntityApi>>(retvalue);
+                // Entity type with ID 4 is never offered; only the first matching entry is removed.
+                var excluded = Entity.Where(row => row.ID == 4).ToList();
+
+                if (excluded.Count > 0)
+                {
+                    Entity.Remove(excluded[0]);
+                }
+
+                UserType.ItemsSource = Entity ;
+
+
+                var Language = Helper.GetLanguagePreferred();
+                // Countries are requested in the preferred language, upper-cased, so names in the
+                // picker follow the app language.
+                var retCountryvalue = await RestService.ApiGetAsyncParameter("HajjCompany", "getAgentCountriesByLanguage", "?Language=" + Language.ToUpper());
+                var CountryLst = JsonConvert.DeserializeObject<List<AgentCountry>>(retCountryvalue);
+
+                // Binding displays CountryNameExt from each AgentCountry, as set in the XAML.
+                txtCountryCode.ItemsSource = CountryLst;
             }
-
-            UserType.ItemsSource = Entity ;
-
-
-            var Language = Helper.GetLanguagePreferred();
-            // Countries are requested in the preferred language, upper-cased, so names in the
-            // picker follow the app language.
-            var retCountryvalue = await RestService.ApiGetAsyncParameter("HajjCompany", "getAgentCountriesByLanguage", "?Language=" + Language.ToUpper());
-            var CountryLst = JsonConvert.DeserializeObject<List<AgentCountry>>(retCountryvalue);
-
-            // Binding displays CountryNameExt from each AgentCountry, as set in the XAML.
-            txtCountryCode.ItemsSource = CountryLst;
+            catch (Exception ex)
+            {
+                await DisplayAlert("Registration", ex.Message.ToString(), "OK");
+            }
 
             actBusy.IsVisible = false;
             actBusy.IsRunning = false;
