@@ -703,11 +703,11 @@ namespace CalmeTix.Model
         public List<UserType> FillList()
         {
             return new List<UserType> {
-                new UserType(){Id = 1,Name = Helper.IsArabic()? "Supplier Product Services" : "الشركات الموردون للمنتجات والخدمات"},
-                new UserType(){Id = 2,Name = Helper.IsArabic()? "Hajj and Umra Companies" : "Arb. Haj Company"},
-                new UserType(){Id = 3,Name = Helper.IsArabic()? "Umra Company" : "Arb. Umra Company"},
-                new UserType(){Id = 4,Name = Helper.IsArabic()? "Kawader" : "Arb. Kawader"},
-                new UserType(){Id = 5,Name = Helper.IsArabic()? "Haj Company" : "Arb. Ower"},
+                new UserType(){Id = 1,Name = Helper.IsArabic()? "الشركات الموردون للمنتجات والخدمات" : "Supplier Product Services"},
+                new UserType(){Id = 2,Name = Helper.IsArabic()? "Arb. Haj Company" : "Hajj and Umra Companies"},
+                new UserType(){Id = 3,Name = Helper.IsArabic()? "Arb. Umra Company" : "Umra Company"},
+                new UserType(){Id = 4,Name = Helper.IsArabic()? "Arb. Kawader" : "Kawader"},
+                new UserType(){Id = 5,Name = Helper.IsArabic()? "Arb. Ower" : "Haj Company"},
             };
         }
 
