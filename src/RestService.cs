@@ -111,9 +111,9 @@ namespace CalmeTix {
             }
             else
             {
-                // para is appended after the formatting, so any braces in it are also read as
-                // format placeholders; it must carry its own leading "?" or "/".
-                uri = new Uri(String.Format(RestURL + para, controller, functionName));
+                // para is appended after the formatting, so braces in it are kept as they are; it
+                // must carry its own leading "?" or "/".
+                uri = new Uri(String.Format(RestURL, controller, functionName) + para);
             }
 
 

@@ -18,13 +18,14 @@ namespace CalmeTix
         /// Only place the welcome stack is shown; if Completed never fires, the tour button stays
         /// hidden.
         /// </summary>
-        private void VideoPlayer_Completed(object sender, VideoPlayerEventArgs e)
+        private async void VideoPlayer_Completed(object sender, VideoPlayerEventArgs e)
         {
             var delayTask = Task.Run(async () =>
             {
                 await Task.Delay(TimeSpan.FromSeconds(2));
                 
             });
+            await delayTask;
             vPlayer.IsVisible = false;
             stackWelcome.IsVisible = true;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Net.Http;
 using Newtonsoft.Json;
 using Xamarin.Forms;
@@ -36,7 +37,7 @@ namespace CalmeTix.Pages.Login
                 {
                     string strOtp = TxtOTP.Text;
                     RestService service = new RestService();
-                    string result = await service.ApiGetAsyncParameter("Registration", "VerifyOTP", string.Format("?UserID={0}&Otp={1}", _userID, TxtOTP.Text));
+                    string result = await service.ApiGetAsyncParameter("Registration", "VerifyOTP", string.Format("?UserID={0}&Otp={1}", WebUtility.UrlEncode(_userID), WebUtility.UrlEncode(TxtOTP.Text)));
                     // The server replies with a JSON integer: 1 means the code was accepted, and
                     // any other number means it was wrong. A non-integer body throws here.
                     int resultID = JsonConvert.DeserializeObject<int>(result);

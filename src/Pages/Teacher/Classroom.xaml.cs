@@ -57,9 +57,13 @@ namespace CalmeTix.Pages.Teacher
             {
                 listInstructor.SelectedIndex = 0;
                 // Choosing the first course raises ListInstructor_SelectedIndexChanged, which
-                // fills the group list. With an empty schedule nothing is selected and the groups
-                // already shown stay unchanged.
+                // fills the group list. With an empty schedule nothing is selected and the group
+                // list is emptied.
                 listInstructor.SelectedItem = lst2[0];
+            }
+            else
+            {
+                lstInBox.ItemsSource = null;
             }
         }
         private void TxtSearch_TextChanged(object sender, TextChangedEventArgs e)
