@@ -45,7 +45,7 @@ namespace CalmeTix.Tests
 
             // Offline: the failed call is shown and the busy indicator stops.
             Back();
-            RestService.RestURL = "http://127.0.0.1:1/api/{0}/{1}";
+            Phone.Setup("http://127.0.0.1:1");
             Tap(Find<Label>("lblRegister"));
             Assert.StartsWith("[alert] Registration: ", Printed("[alert]").Single());
             Assert.False(Find<ActivityIndicator>("actBusy").IsRunning);
