@@ -22,9 +22,9 @@ namespace CalmeTix
             FillMenuItems();
 
             //Timer to send message //
-            CurrentUser currentuer = Helper.GetCurrentUser();
+            CurrentUser currentUser = Helper.GetCurrentUser();
 
-            if (currentuer != null && currentuer.EntityType == Helper.ENTITY_TYPE.STUDENT)
+            if (currentUser != null && currentUser.EntityType == Helper.ENTITY_TYPE.STUDENT)
             {
                 // App.MsgTimer is static and outlives this page. A new MasterPage is built on
                 // logout and on a language switch, so an existing timer is restarted rather than a
@@ -59,13 +59,13 @@ namespace CalmeTix
         /// </summary>
         public async void StartTimerMessage()
         {
-            // Any failure is ignored, including a missing user (cu.UserID on null throws), a
-            // network error or bad JSON. The next tick simply tries again.
+            // Any failure is ignored, including a missing user (currentUser.UserID on null
+            // throws), a network error or bad JSON. The next tick simply tries again.
             try
             {
-                CurrentUser cu = Helper.GetCurrentUser();
+                CurrentUser currentUser = Helper.GetCurrentUser();
 
-                string _msg = await new RestService().ApiGetAsyncParameter("Data", "GetStudentMessageToSend", "?Id=" + cu.UserID);
+                string _msg = await new RestService().ApiGetAsyncParameter("Data", "GetStudentMessageToSend", "?Id=" + currentUser.UserID);
                 var _StudentMsg = JsonConvert.DeserializeObject<System.Data.DataTable>(_msg);
 
                 // An empty table means there is nothing to show. Only the first row is read, even
@@ -206,7 +206,7 @@ namespace CalmeTix
                 var menu = (MenuItems)e.SelectedItem;
                 Type page = menu.TargetPage;
 
-                CurrentUser cu = Helper.GetCurrentUser();
+                CurrentUser currentUser = Helper.GetCurrentUser();
                 //SHARE ///
                 if (menu.Title == AppResources.lblShare)
                 {
@@ -238,7 +238,7 @@ namespace CalmeTix
                 {
                     // A guest gets a fresh navigation stack. A signed-in user has MainPage pushed
                     // on top of the current stack.
-                    if (cu == null)
+                    if (currentUser == null)
                         Detail = new NavigationPage((Page)Activator.CreateInstance(typeof(MainPage)));
                     else
                         await Detail.Navigation.PushAsync((Page)Activator.CreateInstance(typeof(MainPage)));

@@ -17,7 +17,7 @@ namespace CalmeTix.Pages.Login
         }
         private async void BtnLogin_Clicked(object sender, EventArgs e)
         {
-            CurrentUser cu = Helper.GetCurrentUser();
+            CurrentUser currentUser = Helper.GetCurrentUser();
             lblError.Text = "";
             if (string.IsNullOrEmpty(TxtOldPassword.Text))
             {
@@ -29,7 +29,7 @@ namespace CalmeTix.Pages.Login
                 lblError.Text = "Password field is blank";
                 return;
             }
-            if (TxtOldPassword.Text != cu.pwd)
+            if (TxtOldPassword.Text != currentUser.pwd)
             {
                 lblError.Text = "Invalid Old Password";
                 return;
@@ -42,10 +42,10 @@ namespace CalmeTix.Pages.Login
             try
             {
                 var u = new User();
-                u.UserId = cu.Code.ToString();
+                u.UserId = currentUser.Code.ToString();
                 u.Pwd = TxtPassword.Text;
                 u.OldPwd = TxtOldPassword.Text;
-                u.UserType = cu.EntityType.ToString();
+                u.UserType = currentUser.EntityType.ToString();
                 string json = JsonConvert.SerializeObject(u);
                 RestService rs = new RestService();
 
@@ -59,8 +59,8 @@ namespace CalmeTix.Pages.Login
 
                 lblError.Text = "Welcome";
                 lblError.TextColor = Color.White;
-                cu.pwd = TxtPassword.Text;
-                Helper.SaveCurrentUser(cu);
+                currentUser.pwd = TxtPassword.Text;
+                Helper.SaveCurrentUser(currentUser);
                 Xamarin.Forms.Application.Current.MainPage = new MasterPage();
             }
             catch (Exception ex)

@@ -11,7 +11,7 @@ namespace CalmeTix.Pages.Student
         /// Field initializers run before the constructor body, so the current user is read once
         /// when the page is built; a later sign-in does not refresh this page's copy.
         /// </summary>
-        CurrentUser ca = Helper.GetCurrentUser();
+        CurrentUser currentUser = Helper.GetCurrentUser();
 
         public Dashboard()
         {
@@ -23,7 +23,7 @@ namespace CalmeTix.Pages.Student
 
         void LoadProfile()
         {
-           lblName.Text = ca.Name;
+           lblName.Text = currentUser.Name;
         }
 
         /// <summary>

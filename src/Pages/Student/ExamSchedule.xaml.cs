@@ -13,7 +13,7 @@ namespace CalmeTix.Pages.Student
     {
 
         List<ExamSch> x;
-        readonly CurrentUser ca = Helper.GetCurrentUser();
+        readonly CurrentUser currentUser = Helper.GetCurrentUser();
         public ExamSchedule()
         {
 
@@ -33,7 +33,7 @@ namespace CalmeTix.Pages.Student
                 var rest = new RestService();
 
                 // Sends the current user's code as the single query parameter, e.g. "?Id=1234".
-                var objGuid = await rest.ApiGetAsyncParameter("Data", "GetExamScheduleByStudent", "?" + "Id=" + ca.Code.ToString());
+                var objGuid = await rest.ApiGetAsyncParameter("Data", "GetExamScheduleByStudent", "?" + "Id=" + currentUser.Code.ToString());
                 x = JsonConvert.DeserializeObject<List<ExamSch>>(objGuid);
                 Populate_Group();
                 lstInBox.IsRefreshing = false;

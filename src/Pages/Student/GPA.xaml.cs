@@ -11,7 +11,7 @@ namespace CalmeTix.Pages.Student
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class GPA : ContentPage
     {
-        CurrentUser ca = Helper.GetCurrentUser();
+        CurrentUser currentUser = Helper.GetCurrentUser();
         public GPA()
         {
             InitializeComponent();
@@ -28,7 +28,7 @@ namespace CalmeTix.Pages.Student
             {
                 RestService _restService = new RestService();
 
-                string sendData = await _restService.ApiGetAsyncParameter("Data", "GetStudent", "?Id=" + ca.Code.ToString());
+                string sendData = await _restService.ApiGetAsyncParameter("Data", "GetStudent", "?Id=" + currentUser.Code.ToString());
                 StudentProfile pr2 = JsonConvert.DeserializeObject<StudentProfile>(sendData);
 
                 // The XAML labels bind to StudentId, StudentName, HrsPerSem and the other fields

@@ -14,7 +14,7 @@ namespace CalmeTix.Pages.Student
         /// Read once when the page is built, so LoadCurrentUser queries the service with this
         /// user's Code even if the signed-in user changes later.
         /// </summary>
-        private CurrentUser ca = Helper.GetCurrentUser();
+        private CurrentUser currentUser = Helper.GetCurrentUser();
         public GuessGPA()
         {
             InitializeComponent();
@@ -28,7 +28,7 @@ namespace CalmeTix.Pages.Student
                 RestService webService = new RestService();
                 // Any failure of the request or the JSON parsing lands in the catch and is shown
                 // as an alert instead of crashing the async void method.
-                string webData = await webService.ApiGetAsyncParameter("Data", "GetStudent", "?Id=" + ca.Code.ToString());
+                string webData = await webService.ApiGetAsyncParameter("Data", "GetStudent", "?Id=" + currentUser.Code.ToString());
                 StudentProfile webUser = JsonConvert.DeserializeObject<StudentProfile>(webData);
 
                 // Binding the profile fills the labels of the ScrollView, which stays hidden in

@@ -11,7 +11,7 @@ namespace CalmeTix.Pages.Student
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class StudentMessage : ContentPage
     {
-        CurrentUser ca = Helper.GetCurrentUser();
+        CurrentUser currentUser = Helper.GetCurrentUser();
 
         List<Message> messageList;
 
@@ -32,17 +32,17 @@ namespace CalmeTix.Pages.Student
                 string ep = "";
 
                 // Students
-                if (ca.EntityType == Helper.ENTITY_TYPE.STUDENT)
+                if (currentUser.EntityType == Helper.ENTITY_TYPE.STUDENT)
                 {
                     ep = "GetGroupMsgListByStudent";
                 }
                 // Teacher
-                else if (ca.EntityType == Helper.ENTITY_TYPE.TEACHER)
+                else if (currentUser.EntityType == Helper.ENTITY_TYPE.TEACHER)
                 {
                     ep = "GetGroupMsgListByInstructor";
                 }
 
-                string jEventList = await new RestService().ApiGetAsyncParameter("Data", ep, "?Id=" + ca.Code.ToString());
+                string jEventList = await new RestService().ApiGetAsyncParameter("Data", ep, "?Id=" + currentUser.Code.ToString());
 
                 // messageList keeps the full server result, so search always filters that list and
                 // not the filtered view.

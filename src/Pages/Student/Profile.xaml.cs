@@ -16,7 +16,7 @@ namespace CalmeTix.Pages.Student
         /// Field initializers run before the constructor body, so this is already set when
         /// LoadCurrentUser reads it.
         /// </summary>
-        CurrentUser ca = Helper.GetCurrentUser();
+        CurrentUser currentUser = Helper.GetCurrentUser();
 
         public Profile()
         {
@@ -30,7 +30,7 @@ namespace CalmeTix.Pages.Student
             try
             {
                 RestService _client = new RestService();
-                string urlBudget = "?Id=" + ca.Code.ToString();
+                string urlBudget = "?Id=" + currentUser.Code.ToString();
                 var json = await _client.ApiGetAsyncParameter("Data", "GetStudent", urlBudget);
                 var user = JsonConvert.DeserializeObject<StudentProfile>(json);
                 BindingContext = user;
@@ -53,10 +53,10 @@ namespace CalmeTix.Pages.Student
             try
             {
                 User user = new User();
-                user.UserId = ca.UserID;
+                user.UserId = currentUser.UserID;
                 user.Pwd = stuProfile.Pwd;
                 user.OldPwd = stuProfile.Pwd;
-                user.UserType = ca.EntityTypeStr;
+                user.UserType = currentUser.EntityTypeStr;
                 user.Name = stuProfile.StudentName;
 
                 var cjson = JsonConvert.SerializeObject(user);

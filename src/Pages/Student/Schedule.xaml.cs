@@ -14,7 +14,7 @@ namespace CalmeTix.Pages.Student
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Schedule : ContentPage
     {
-        private CurrentUser ca = Helper.GetCurrentUser();
+        private CurrentUser currentUser = Helper.GetCurrentUser();
         private ObservableCollection<ScheduleHeader> MasterData { get; set; }
         List<GrpDet> x;
         public Schedule()
@@ -33,7 +33,7 @@ namespace CalmeTix.Pages.Student
         {
             try
             {
-                string result = await new RestService().ApiGetAsyncParameter("Data", "GetStudentSchedule", "?Id=" + ca.Code.ToString());
+                string result = await new RestService().ApiGetAsyncParameter("Data", "GetStudentSchedule", "?Id=" + currentUser.Code.ToString());
                 x = JsonConvert.DeserializeObject<List<GrpDet>>(result);
                 Populate_Days();
 

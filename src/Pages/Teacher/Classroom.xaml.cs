@@ -13,7 +13,7 @@ namespace CalmeTix.Pages.Teacher
     public partial class Classroom : ContentPage
     {
         List<Grp> x;
-        CurrentUser ca = Helper.GetCurrentUser();
+        CurrentUser currentUser = Helper.GetCurrentUser();
         public Classroom ()
 		{
 			InitializeComponent ();
@@ -28,7 +28,7 @@ namespace CalmeTix.Pages.Teacher
         {
             try
             {
-                var response = await (new RestService ()).ApiGetAsyncParameter("Data", "GetInstructorSchedule", "?Id=" + ca.Code.ToString());
+                var response = await (new RestService ()).ApiGetAsyncParameter("Data", "GetInstructorSchedule", "?Id=" + currentUser.Code.ToString());
                 x = JsonConvert.DeserializeObject<List<Grp>>(response);
                 Populate_Instructor();
             }

@@ -12,7 +12,7 @@ namespace CalmeTix.Pages.Teacher
         /// The field initializer runs before the constructor body, so the user is read once per
         /// page instance; a later sign-in change is not reflected until a new Dashboard is built.
         /// </summary>
-        CurrentUser ca = Helper.GetCurrentUser();
+        CurrentUser currentUser = Helper.GetCurrentUser();
         public Dashboard()
         {
             InitializeComponent();
@@ -22,7 +22,7 @@ namespace CalmeTix.Pages.Teacher
 
         private void LoadProfile()
         {
-            this.lblName.Text = this.ca.Name;
+            this.lblName.Text = this.currentUser.Name;
         }
 
         /// <summary>

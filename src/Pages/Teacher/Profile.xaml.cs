@@ -13,7 +13,7 @@ namespace CalmeTix.Pages.Teacher
         /// The field initializer runs before the constructor body, so the signed-in user is read
         /// once, when the page is built.
         /// </summary>
-        CurrentUser ca = Helper.GetCurrentUser();
+        CurrentUser currentUser = Helper.GetCurrentUser();
         public Profile()
         {
             InitializeComponent();
@@ -27,7 +27,7 @@ namespace CalmeTix.Pages.Teacher
             try
             {
                 RestService rs = new RestService();
-                string response = await rs.ApiGetAsyncParameter("Data", "GetInstructor", "?Id=" + ca.Code.ToString());
+                string response = await rs.ApiGetAsyncParameter("Data", "GetInstructor", "?Id=" + currentUser.Code.ToString());
 
                 Instructor ins = JsonConvert.DeserializeObject<Instructor>(response);
                 // The XAML labels bind to InstructorId, InstructorName, Email, Mobile and DeptName
@@ -53,10 +53,10 @@ namespace CalmeTix.Pages.Teacher
             {
                 User reqAuth = new User
                 {
-                    UserId = ca.UserID,
+                    UserId = currentUser.UserID,
                     Pwd = ins.Pwd,
                     OldPwd = ins.Pwd,
-                    UserType = ca.EntityTypeStr,
+                    UserType = currentUser.EntityTypeStr,
                     Name = ins.InstructorName
                 };
                 string jsonAuth = JsonConvert.SerializeObject(reqAuth);
