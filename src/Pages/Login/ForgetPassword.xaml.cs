@@ -17,15 +17,15 @@ namespace CalmeTix.Pages.Login
 
         private async void BtnSubmit_Clicked(object sender, EventArgs e)
         {
-            bool S = true;
+            bool isValid = true;
             // A whitespace-only ID passes this check and is sent as typed.
             if (string.IsNullOrEmpty(TxtUserID.Text))
             {
                 TxtUserIDValidator.Text = "Enter user ID ";
-                S = false;
+                isValid = false;
             }
 
-            if (S)
+            if (isValid)
             {
                 try
                 {

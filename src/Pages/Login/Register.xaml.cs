@@ -28,27 +28,27 @@ namespace CalmeTix.Pages.Login
             actBusy.IsVisible = true;
             actBusy.IsRunning = true;            
 
-            var RestService = new RestService();
+            var restService = new RestService();
 
             try
             {
-                var retvalue = await RestService.ApiGetAsync("Registration", "getEntityTypes");
-                var Entity = JsonConvert.DeserializeObject<List<EntityApi>>(retvalue);
+                var retvalue = await restService.ApiGetAsync("Registration", "getEntityTypes");
+                var entityTypes = JsonConvert.DeserializeObject<List<EntityApi>>(retvalue);
                 // Entity type with ID 4 is never offered; only the first matching entry is removed.
-                var excluded = Entity.Where(row => row.ID == 4).ToList();
+                var excluded = entityTypes.Where(row => row.ID == 4).ToList();
 
                 if (excluded.Count > 0)
                 {
-                    Entity.Remove(excluded[0]);
+                    entityTypes.Remove(excluded[0]);
                 }
 
-                UserType.ItemsSource = Entity ;
+                UserType.ItemsSource = entityTypes ;
 
 
                 var Language = Helper.GetLanguagePreferred();
                 // Countries are requested in the preferred language, upper-cased, so names in the
                 // picker follow the app language.
-                var retCountryvalue = await RestService.ApiGetAsyncParameter("HajjCompany", "getAgentCountriesByLanguage", "?Language=" + Language.ToUpper());
+                var retCountryvalue = await restService.ApiGetAsyncParameter("HajjCompany", "getAgentCountriesByLanguage", "?Language=" + Language.ToUpper());
                 var CountryLst = JsonConvert.DeserializeObject<List<AgentCountry>>(retCountryvalue);
 
                 // Binding displays CountryNameExt from each AgentCountry, as set in the XAML.

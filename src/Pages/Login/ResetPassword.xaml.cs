@@ -49,8 +49,8 @@ namespace CalmeTix.Pages.Login
                 string json = JsonConvert.SerializeObject(u);
                 RestService rs = new RestService();
 
-                var stauts = JsonConvert.DeserializeObject<bool>(await rs.ApiPostAsync(json, "Data", "PostChangePassword"));
-                if (!stauts)
+                var status = JsonConvert.DeserializeObject<bool>(await rs.ApiPostAsync(json, "Data", "PostChangePassword"));
+                if (!status)
                 {
                     lblError.Text = "Password could not be changed";
                     lblError.TextColor = Color.White;

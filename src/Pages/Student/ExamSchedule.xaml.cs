@@ -12,7 +12,7 @@ namespace CalmeTix.Pages.Student
     public partial class ExamSchedule : ContentPage
     {
 
-        List<ExamSch> x;
+        List<ExamSch> examList;
         readonly CurrentUser currentUser = Helper.GetCurrentUser();
         public ExamSchedule()
         {
@@ -33,8 +33,8 @@ namespace CalmeTix.Pages.Student
                 var rest = new RestService();
 
                 // Sends the current user's code as the single query parameter, e.g. "?Id=1234".
-                var objGuid = await rest.ApiGetAsyncParameter("Data", "GetExamScheduleByStudent", "?" + "Id=" + currentUser.Code.ToString());
-                x = JsonConvert.DeserializeObject<List<ExamSch>>(objGuid);
+                var json = await rest.ApiGetAsyncParameter("Data", "GetExamScheduleByStudent", "?" + "Id=" + currentUser.Code.ToString());
+                examList = JsonConvert.DeserializeObject<List<ExamSch>>(json);
                 Populate_Group();
                 lstInBox.IsRefreshing = false;
             }
@@ -61,7 +61,7 @@ namespace CalmeTix.Pages.Student
 
             // Distinct on an anonymous type compares by value, so exams sharing a group code
             // collapse into one picker entry.
-            var courses = (from row in x select new { Code = row.GrpCode }).Distinct().ToList();
+            var courses = (from row in examList select new { Code = row.GrpCode }).Distinct().ToList();
             List<lstInstructor> lstQ = new List<lstInstructor>();
 
             foreach (var q in courses)
@@ -84,7 +84,7 @@ namespace CalmeTix.Pages.Student
         void Populate_Instructor()
         {
 
-            var courses = (from row in x select new { Code = row.CourseCode, Name = row.CourseName }).Distinct().ToList();
+            var courses = (from row in examList select new { Code = row.CourseCode, Name = row.CourseName }).Distinct().ToList();
             List<lstInstructor> lstQ = new List<lstInstructor>();
 
             foreach (var q in courses)
@@ -114,7 +114,7 @@ namespace CalmeTix.Pages.Student
         {
             string sItem = ((lstInstructor)listInstructor.SelectedItem).InstructorId;
             // Group codes must match exactly, including case.
-            var t = (from row in x where row.GrpCode == sItem select row).ToList();
+            var t = (from row in examList where row.GrpCode == sItem select row).ToList();
             lstInBox.ItemsSource = t;
         }
 

@@ -26,14 +26,14 @@ namespace CalmeTix.Pages.Student
         {
             try
             {
-                RestService _restService = new RestService();
+                RestService restService = new RestService();
 
-                string sendData = await _restService.ApiGetAsyncParameter("Data", "GetStudent", "?Id=" + currentUser.Code.ToString());
-                StudentProfile pr2 = JsonConvert.DeserializeObject<StudentProfile>(sendData);
+                string json = await restService.ApiGetAsyncParameter("Data", "GetStudent", "?Id=" + currentUser.Code.ToString());
+                StudentProfile profile = JsonConvert.DeserializeObject<StudentProfile>(json);
 
                 // The XAML labels bind to StudentId, StudentName, HrsPerSem and the other fields
                 // by name, so these must match StudentProfile's properties.
-                BindingContext = pr2;
+                BindingContext = profile;
                 System.Threading.Thread.Sleep(200);
             }
             catch (Exception e)

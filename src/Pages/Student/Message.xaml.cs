@@ -42,11 +42,11 @@ namespace CalmeTix.Pages.Student
                     ep = "GetGroupMsgListByInstructor";
                 }
 
-                string jEventList = await new RestService().ApiGetAsyncParameter("Data", ep, "?Id=" + currentUser.Code.ToString());
+                string jMessageList = await new RestService().ApiGetAsyncParameter("Data", ep, "?Id=" + currentUser.Code.ToString());
 
                 // messageList keeps the full server result, so search always filters that list and
                 // not the filtered view.
-                messageList = JsonConvert.DeserializeObject<System.Collections.Generic.List<Message>>(jEventList);
+                messageList = JsonConvert.DeserializeObject<System.Collections.Generic.List<Message>>(jMessageList);
 
                 lstInBox.ItemsSource = messageList;
 

@@ -29,9 +29,9 @@ namespace CalmeTix.Pages.Student
         {
             try
             {
-                RestService _client = new RestService();
-                string urlBudget = "?Id=" + currentUser.Code.ToString();
-                var json = await _client.ApiGetAsyncParameter("Data", "GetStudent", urlBudget);
+                RestService restService = new RestService();
+                string query = "?Id=" + currentUser.Code.ToString();
+                var json = await restService.ApiGetAsyncParameter("Data", "GetStudent", query);
                 var user = JsonConvert.DeserializeObject<StudentProfile>(json);
                 BindingContext = user;
                 System.Threading.Thread.Sleep(200);
@@ -60,8 +60,8 @@ namespace CalmeTix.Pages.Student
                 user.Name = stuProfile.StudentName;
 
                 var cjson = JsonConvert.SerializeObject(user);
-                RestService _client = new RestService();
-                var data = await _client.ApiPostAsync(cjson, "Data", "PostChangePassword");
+                RestService restService = new RestService();
+                var data = await restService.ApiPostAsync(cjson, "Data", "PostChangePassword");
                 // The response must deserialize to exactly "true". Any other reply ends the
                 // handler silently.
                 if (JsonConvert.DeserializeObject<string>(data) == "true")

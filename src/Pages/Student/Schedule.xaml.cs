@@ -16,7 +16,7 @@ namespace CalmeTix.Pages.Student
     {
         private CurrentUser currentUser = Helper.GetCurrentUser();
         private ObservableCollection<ScheduleHeader> MasterData { get; set; }
-        List<GrpDet> x;
+        List<GrpDet> scheduleList;
         public Schedule()
         {
            
@@ -34,7 +34,7 @@ namespace CalmeTix.Pages.Student
             try
             {
                 string result = await new RestService().ApiGetAsyncParameter("Data", "GetStudentSchedule", "?Id=" + currentUser.Code.ToString());
-                x = JsonConvert.DeserializeObject<List<GrpDet>>(result);
+                scheduleList = JsonConvert.DeserializeObject<List<GrpDet>>(result);
                 Populate_Days();
 
           
@@ -50,19 +50,19 @@ namespace CalmeTix.Pages.Student
         {
             // Distinct on the anonymous type compares by GrpDay value, giving one entry per day;
             // ordering is descending by the day text.
-            var rsDays = x.Select(row => new { row.GrpDay }).Distinct().OrderByDescending(row=> row.GrpDay).ToList();
+            var rsDays = scheduleList.Select(row => new { row.GrpDay }).Distinct().OrderByDescending(row=> row.GrpDay).ToList();
 
             MasterData = new ObservableCollection<ScheduleHeader>();
 
             char c = 'A';
 
-            foreach (var ty in rsDays)
+            foreach (var day in rsDays)
             {
-                if (ty.GrpDay.Trim() != "")
+                if (day.GrpDay.Trim() != "")
                 {
                     // Short names run A, B, C… in the order kept here; blank day names are skipped
                     // and do not use up a letter.
-                    MasterData.Add(new ScheduleHeader { LongName= ty.GrpDay,ShortName=(c++).ToString(), IsExpanded="False" });
+                    MasterData.Add(new ScheduleHeader { LongName= day.GrpDay,ShortName=(c++).ToString(), IsExpanded="False" });
 
                 }
                 
@@ -117,7 +117,7 @@ namespace CalmeTix.Pages.Student
                     scdHdr.IsExpanded = "False";
 
                 }
-                foreach (GrpDet row in x.Where(row=> row.GrpDay== cmd).ToList())
+                foreach (GrpDet row in scheduleList.Where(row=> row.GrpDay== cmd).ToList())
                 {
                  
                    

@@ -13,10 +13,10 @@ namespace CalmeTix.Pages.Teacher
             InitializeComponent();
         }
 
-        public ChangeClassRoom(Model.Grp x)
+        public ChangeClassRoom(Model.Grp grp)
         {
             InitializeComponent();
-            BindingContext = x;
+            BindingContext = grp;
         }
 
         private async void BtnChange_Clicked(object sender, EventArgs e)
@@ -27,21 +27,21 @@ namespace CalmeTix.Pages.Teacher
                 return;
             }
 
-            var x = (Model.Grp)BindingContext;
+            var grp = (Model.Grp)BindingContext;
             // This edits the bound group itself, so the changes stay on it whatever the server
             // answers.
-            x.GrpName = "Dummy";
-            x.RoomNo = NewClassRoom.Text;
+            grp.GrpName = "Dummy";
+            grp.RoomNo = NewClassRoom.Text;
 
             try
             {
-                var json = JsonConvert.SerializeObject(x);
+                var json = JsonConvert.SerializeObject(grp);
                 var restService = new RestService();
                 // The reply is parsed as a JSON string. Only the exact text "true" shows the
                 // confirmation and closes the page; any other reply leaves it open without a
                 // message.
-                var resultx = JsonConvert.DeserializeObject<string>(await restService.ApiPostAsync(json, "Data", "ChangeRoom"));
-                if (resultx == "true")
+                var result = JsonConvert.DeserializeObject<string>(await restService.ApiPostAsync(json, "Data", "ChangeRoom"));
+                if (result == "true")
                 {
                     await DisplayAlert("Registration", "Updated", "OK");
                     await Navigation.PopAsync();

@@ -12,7 +12,7 @@ namespace CalmeTix.Pages.Teacher
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class Classroom : ContentPage
     {
-        List<Grp> x;
+        List<Grp> scheduleList;
         CurrentUser currentUser = Helper.GetCurrentUser();
         public Classroom ()
 		{
@@ -29,7 +29,7 @@ namespace CalmeTix.Pages.Teacher
             try
             {
                 var response = await (new RestService ()).ApiGetAsyncParameter("Data", "GetInstructorSchedule", "?Id=" + currentUser.Code.ToString());
-                x = JsonConvert.DeserializeObject<List<Grp>>(response);
+                scheduleList = JsonConvert.DeserializeObject<List<Grp>>(response);
                 Populate_Instructor();
             }
             catch (Exception ex)
@@ -45,21 +45,21 @@ namespace CalmeTix.Pages.Teacher
         }
         void Populate_Instructor()
         {
-            List<CoursePair<string,string>> lst = (from row in x
+            List<CoursePair<string,string>> entries = (from row in scheduleList
                                select new CoursePair<string, string>(row.CourseCode, row.CourseName)).Distinct().ToList();
-            List<lstInstructor> lst2 = new List<lstInstructor>();
-            foreach (var control in lst)
+            List<lstInstructor> courses = new List<lstInstructor>();
+            foreach (var course in entries)
             {
-                lst2.Add(new lstInstructor() { InstructorId = control.CourseCode, InstructorName = control.CourseName });
+                courses.Add(new lstInstructor() { InstructorId = course.CourseCode, InstructorName = course.CourseName });
             }
-            listInstructor.ItemsSource = lst2 as System.Collections.IList;
-            if (lst2.Count > 0)
+            listInstructor.ItemsSource = courses as System.Collections.IList;
+            if (courses.Count > 0)
             {
                 listInstructor.SelectedIndex = 0;
                 // Choosing the first course raises ListInstructor_SelectedIndexChanged, which
                 // fills the group list. With an empty schedule nothing is selected and the group
                 // list is emptied.
-                listInstructor.SelectedItem = lst2[0];
+                listInstructor.SelectedItem = courses[0];
             }
             else
             {
@@ -77,17 +77,17 @@ namespace CalmeTix.Pages.Teacher
                 return;            
             // InstructorId holds the course code, so only groups of the chosen course are listed.
             string sItem = ((lstInstructor)listInstructor.SelectedItem).InstructorId;
-            List<Grp> _lstTS = (from row in x where row.CourseCode == sItem select row).ToList();
-                lstInBox.ItemsSource = _lstTS;
+            List<Grp> groups = (from row in scheduleList where row.CourseCode == sItem select row).ToList();
+                lstInBox.ItemsSource = groups;
         }
         async void LstInBox_ItemSelected(object sender, SelectedItemChangedEventArgs e)
         {
             if (e.SelectedItem == null)
                 return;
-            Grp ss = ((Grp)e.SelectedItem);
+            Grp grp = ((Grp)e.SelectedItem);
             // Clearing the selection afterwards lets the same group be tapped again. The resulting
             // null event is ignored above.
-            await Navigation.PushAsync(new ChangeClassRoom(ss));
+            await Navigation.PushAsync(new ChangeClassRoom(grp));
             ((ListView)sender).SelectedItem = null;
         }
     }
