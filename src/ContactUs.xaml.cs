@@ -25,7 +25,7 @@ namespace CalmeTix
         {
             // Each tapped label must list its TapGestureRecognizer first, with an absolute URI
             // string as CommandParameter.
-            Device.OpenUri(new System.Uri( (string) (((TapGestureRecognizer)((Label)sender).GestureRecognizers[0]).CommandParameter).ToString() ));
+            Device.OpenUri(new System.Uri((string)((TapGestureRecognizer)((Label)sender).GestureRecognizers[0]).CommandParameter));
         }
     }
 }

@@ -29,11 +29,9 @@ namespace CalmeTix.Pages.Login
             {
                 try
                 {
-                    string UserID = "";
-                    UserID = TxtUserID.Text;
                     // Any failure in the request, parsing or alert is caught below and shown under
                     // the field, leaving the page open.
-                    string Result = await new RestService().ApiPostAsync(UserID,"Registration", "ForgetPassword");
+                    string Result = await new RestService().ApiPostAsync(TxtUserID.Text,"Registration", "ForgetPassword");
                     UserApi response = JsonConvert.DeserializeObject<UserApi>(Result);
                     await DisplayAlert("Password", response.STATUS, "OK");
                     // Runs only after the user dismisses the alert.

@@ -35,7 +35,6 @@ namespace CalmeTix.Pages.Login
             {
                 try
                 {
-                    string strOtp = TxtOTP.Text;
                     RestService service = new RestService();
                     string result = await service.ApiGetAsyncParameter("Registration", "VerifyOTP", string.Format("?UserID={0}&Otp={1}", WebUtility.UrlEncode(_userID), WebUtility.UrlEncode(TxtOTP.Text)));
                     // The server replies with a JSON integer: 1 means the code was accepted, and

@@ -27,7 +27,7 @@ namespace CalmeTix.Pages.Student
             {
                 // Id=ALL fetches every instructor's rows at once; the per-instructor filtering
                 // happens locally when the picker changes.
-                var retVal = await new RestService().ApiGetAsyncParameter("Data", "GetInstructorSchedule", $"?Id=ALL");
+                var retVal = await new RestService().ApiGetAsyncParameter("Data", "GetInstructorSchedule", "?Id=ALL");
                 schedules = JsonConvert.DeserializeObject<List<Grp>>(retVal);
                 Populate_Instructor();
                 lstInBox.IsRefreshing = false;

@@ -33,7 +33,7 @@ namespace CalmeTix.Pages.Student
                 var rest = new RestService();
 
                 // Sends the current user's code as the single query parameter, e.g. "?Id=1234".
-                var json = await rest.ApiGetAsyncParameter("Data", "GetExamScheduleByStudent", "?" + "Id=" + currentUser.Code.ToString());
+                var json = await rest.ApiGetAsyncParameter("Data", "GetExamScheduleByStudent", "?Id=" + currentUser.Code.ToString());
                 examList = JsonConvert.DeserializeObject<List<ExamSch>>(json);
                 Populate_Group();
                 lstInBox.IsRefreshing = false;

@@ -46,7 +46,7 @@ namespace CalmeTix.Pages.Student
 
                 // messageList keeps the full server result, so search always filters that list and
                 // not the filtered view.
-                messageList = JsonConvert.DeserializeObject<System.Collections.Generic.List<Message>>(jMessageList);
+                messageList = JsonConvert.DeserializeObject<List<Message>>(jMessageList);
 
                 lstInBox.ItemsSource = messageList;
 

@@ -52,7 +52,7 @@ namespace CalmeTix.Pages.Teacher
             {
                 courses.Add(new lstInstructor() { InstructorId = course.CourseCode, InstructorName = course.CourseName });
             }
-            listInstructor.ItemsSource = courses as System.Collections.IList;
+            listInstructor.ItemsSource = courses;
             if (courses.Count > 0)
             {
                 listInstructor.SelectedIndex = 0;
@@ -84,7 +84,7 @@ namespace CalmeTix.Pages.Teacher
         {
             if (e.SelectedItem == null)
                 return;
-            Grp grp = ((Grp)e.SelectedItem);
+            Grp grp = (Grp)e.SelectedItem;
             // Clearing the selection afterwards lets the same group be tapped again. The resulting
             // null event is ignored above.
             await Navigation.PushAsync(new ChangeClassRoom(grp));
