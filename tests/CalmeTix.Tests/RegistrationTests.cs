@@ -30,7 +30,7 @@ namespace CalmeTix.Tests
         }
 
         [Fact]
-        public void RegisterMarksEveryInvalidFieldAtOnceAndOffersTheTypesButFour()
+        public void RegisterMarksEveryInvalidFieldAtOnceAndOffersTheTypesButAdmin()
         {
             Tap(Find<Label>("lblRegister"));
             Assert.Equal(new[] { "Supplier", "Student", "Teacher" }, Find<Picker>("UserType").Items);

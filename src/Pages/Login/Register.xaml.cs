@@ -34,8 +34,8 @@ namespace CalmeTix.Pages.Login
             {
                 var retvalue = await restService.ApiGetAsync("Registration", "getEntityTypes");
                 var entityTypes = JsonConvert.DeserializeObject<List<EntityApi>>(retvalue);
-                // Entity type with ID 4 is never offered; only the first matching entry is removed.
-                var excluded = entityTypes.Where(row => row.ID == 4).ToList();
+                // The admin type is never offered; only the first matching entry is removed.
+                var excluded = entityTypes.Where(row => row.ID == (int)Helper.ENTITY_TYPE.ADMIN).ToList();
 
                 if (excluded.Count > 0)
                 {
